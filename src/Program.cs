@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ITHit.WebDAV.Server.Wizard5_8_3741_12;
 
@@ -39,12 +40,13 @@ namespace SetITHitWebDAVServerLicense
         static Assembly currentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
             // Any version of the wizard assembly is redirected to the single unversioned DLL
-            // beside the calling assembly; other names return null so normal probing continues.
+            // beside this program; other names return null so normal probing continues.
             if (args.Name.StartsWith("ITHit.WebDAV.Server.Wizard", StringComparison.InvariantCultureIgnoreCase))
-                return Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetCallingAssembly().EscapedCodeBase).LocalPath), "ITHit.WebDAV.Server.Wizard.dll"));
+                return Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().EscapedCodeBase).LocalPath), "ITHit.WebDAV.Server.Wizard.dll"));
             return null;
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         static void RunRegWizard()
         {
             WebDavWizard.RegistrationRun();
